@@ -30,7 +30,7 @@ namespace Client.Update
         {
             InitializeComponent();
             MessageBox.Show(dataContext.ToString());
-            DataContext = dataContext;
+            DataContext = ViewModel = (MainWindowViewModel)dataContext;
             this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closed);
         }
 
@@ -52,13 +52,13 @@ namespace Client.Update
             this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closed);
             this.Loaded += MainWindow_Loaded;
             // With no arguments the view model keeps its defaults. Otherwise at least eight are
-            // required, and indices 0 and 2 through 7 are read.
+            // required, and indices 0 through 7 are read.
             if (args.Count() == 0)
             {
                 return;
             }
             ViewModel.TgtPath = args[0];
-            
+            ViewModel.ProjectName = args[1];
             ViewModel.tmpPath = args[4];
             ViewModel.uniquePath = args[3];
             ViewModel.DomainType = _domainType = args[2];

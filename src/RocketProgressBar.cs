@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Client.Update.Controls
+{
+    public class RocketProgressBar : ProgressBar
+    {
+    }
+}
