@@ -71,9 +71,10 @@ namespace Client.Update
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // ParentProcessID must parse as an int, and GetProcessById throws if no process with
-            // that ID is running.
-            Process process = Process.GetProcessById(int.Parse(ViewModel.ParentProcessID));
+            // Without a ParentProcessID, or once that process has exited, nothing is killed.
+            Process process = int.TryParse(ViewModel.ParentProcessID, out int parentId)
+                ? Process.GetProcesses().FirstOrDefault(p => p.Id == parentId)
+                : null;
             if (process != null)
             {
                 process.Kill();
