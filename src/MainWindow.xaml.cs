@@ -36,17 +36,15 @@ namespace Client.Update
 
         public MainWindow(string[] args)
         {
+            InitializeComponent();
+            // A culture name such as en-US selects
+            // /Client.Controls;component/Language/en-US.xaml; the LanguageManager must sit in
+            // the first merged dictionary.
+            string culName = System.Globalization.CultureInfo.CurrentCulture.Name;
+            Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
-                InitializeComponent();
-                // A culture name such as en-US selects
-                // /Client.Controls;component/Language/en-US.xaml; the LanguageManager must sit in
-                // the first merged dictionary.
-                string culName = System.Globalization.CultureInfo.CurrentCulture.Name;
-                Application.Current.Dispatcher.Invoke(new System.Action(() =>
-                {
-                    (Application.Current.Resources.MergedDictionaries[0]["LanguageManager"] as LanguageManager).Language.Source = new Uri("/Client.Controls;component/Language/" + culName + ".xaml", UriKind.RelativeOrAbsolute);
-                }));
-}
+                (Application.Current.Resources.MergedDictionaries[0]["LanguageManager"] as LanguageManager).Language.Source = new Uri("/Client.Controls;component/Language/" + culName + ".xaml", UriKind.RelativeOrAbsolute);
+            }));
 
             DataContext = ViewModel = new MainWindowViewModel();
             this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closed);
