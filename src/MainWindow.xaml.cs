@@ -31,7 +31,7 @@ namespace Client.Update
             InitializeComponent();
             MessageBox.Show(dataContext.ToString());
             DataContext = ViewModel = (MainWindowViewModel)dataContext;
-            this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closed);
+            this.Closing += MainWindow_Closing;
         }
 
         public MainWindow(string[] args)
@@ -47,7 +47,7 @@ namespace Client.Update
             }));
 
             DataContext = ViewModel = new MainWindowViewModel();
-            this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closed);
+            this.Closing += MainWindow_Closing;
             this.Loaded += MainWindow_Loaded;
             // With no arguments the view model keeps its defaults. Otherwise at least eight are
             // required, and indices 0 through 7 are read.
@@ -79,7 +79,7 @@ namespace Client.Update
                 Log.Info("Update", "Kill Parent Process！Loaded！2");
             }
         }
-        private void MainWindow_Closed(object sender, System.EventArgs e)
+        private void MainWindow_Closing(object sender, System.EventArgs e)
         {
             System.Windows.MessageBox.Show("Canceled！");
         }
