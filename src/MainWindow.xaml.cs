@@ -84,11 +84,11 @@ namespace Client.Update
             System.Windows.MessageBox.Show("Canceled！");
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void CloseButton_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void CloseButton2_Click(object sender, RoutedEventArgs e)
         {
             // Steps by 10 and wraps: 90 goes to 100, then 100 goes back to 10.
             if (PB.Value < 100)
@@ -101,7 +101,7 @@ namespace Client.Update
             }
         }
         //Window drag
-        private void br2_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             this.DragMove();
         }
